@@ -53,7 +53,7 @@ namespace PRINENO.CertificateExchange.V10.Helpers
         {
             if (versao == 101)
                 return RegistryHelper.PrimaveraInstancesV1010(linha).ToList();
-            return RegistryHelper.PrimaveraInstanceKey(versao, linha, string.Empty).GetSubKeyNames().Where(s => !s.ToUpper().Contains("SETUP")).ToList();
+            return RegistryHelper.PrimaveraKey(versao, linha).GetSubKeyNames().Where(s => !s.ToUpper().Contains("SETUP")).ToList();
         }
         
         public static string GetErpInstallFolder(int version, Enums.LinhaProdutos platformType, string instance)
