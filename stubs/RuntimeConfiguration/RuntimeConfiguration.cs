@@ -18,7 +18,7 @@ namespace Primavera.Platform.Runtime
         }
 
         /// <summary>
-        /// When null, each platform's folder is the one that its PERCURSO<type>100 variable names.
+        /// When null, each platform's folder is the one that its PERCURSO{type}100 variable names.
         /// </summary>
         public static string ConfigurationFolder { get; set; }
 
