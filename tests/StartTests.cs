@@ -82,7 +82,7 @@ namespace CertificateExchange.Tests
             Assert.Equal(new[] { "DEFAULT", "EMPRESA2" }, ProductHelper.GetInstances(101, Enums.LinhaProdutos.lpEvolution));
 
             Environment.SetEnvironmentVariable("PERCURSOSGV100", null);
-            Assert.Throws<ArgumentNullException>(() => ProductHelper.GetInstances(101, Enums.LinhaProdutos.lpEvolution));
+            Assert.Empty(ProductHelper.GetInstances(101, Enums.LinhaProdutos.lpEvolution));
         }
 
         [Fact]

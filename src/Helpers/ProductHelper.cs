@@ -46,13 +46,13 @@ namespace PRINENO.CertificateExchange.V10.Helpers
         }
         
         /// <summary>
-        /// For 101, ToList throws when the runtime lookup returns null. Other versions list
-        /// registry subkeys and drop any name containing SETUP, case-insensitively.
+        /// For 101, a null runtime lookup gives an empty list. Other versions list registry
+        /// subkeys and drop any name containing SETUP, case-insensitively.
         /// </summary>
         public static List<string> GetInstances(int versao, Enums.LinhaProdutos linha)
         {
             if (versao == 101)
-                return RegistryHelper.PrimaveraInstancesV1010(linha).ToList();
+                return (RegistryHelper.PrimaveraInstancesV1010(linha) ?? new string[0]).ToList();
             return RegistryHelper.PrimaveraKey(versao, linha).GetSubKeyNames().Where(s => !s.ToUpper().Contains("SETUP")).ToList();
         }
         
