@@ -53,7 +53,8 @@ namespace PRINENO.CertificateExchange.V10.Helpers
         {
             if (versao == 101)
                 return (RegistryHelper.PrimaveraInstancesV1010(linha) ?? new string[0]).ToList();
-            return RegistryHelper.PrimaveraKey(versao, linha).GetSubKeyNames().Where(s => !s.ToUpper().Contains("SETUP")).ToList();
+            using (var key = RegistryHelper.PrimaveraKey(versao, linha))
+                return key.GetSubKeyNames().Where(s => !s.ToUpper().Contains("SETUP")).ToList();
         }
         
         public static string GetErpInstallFolder(int version, Enums.LinhaProdutos platformType, string instance)

@@ -18,10 +18,9 @@ namespace PRINENO.CertificateExchange.V10.Helpers
     {
         public static T GetValue<T>(string registryKeyPath, string value, T defaultValue = default(T))
         {
-            // Registry.GetValue returns null when the key itself is missing, and the cast then
-            // throws for a value-type T. A stored value of another type throws
-            // InvalidCastException.
-            return (T) Registry.GetValue(registryKeyPath, value, defaultValue);
+            // Registry.GetValue returns null when the key itself is missing; the default stands in
+            // then. A stored value of another type throws InvalidCastException.
+            return (T) (Registry.GetValue(registryKeyPath, value, defaultValue) ?? defaultValue);
         }
         
         public static RegistryKey PrimaveraBaseKey()
@@ -59,7 +58,8 @@ namespace PRINENO.CertificateExchange.V10.Helpers
         {
             // Throws NullReferenceException when the product key is missing, because PrimaveraKey
             // returns null then.
-            return PrimaveraKey(ErpVersion, linha).OpenSubKey(string.Format("{0}\\", instancia));
+            using (RegistryKey productKey = PrimaveraKey(ErpVersion, linha))
+                return productKey.OpenSubKey(string.Format("{0}\\", instancia));
         }
 
         public static string GetEngineInstallPath(int erpVersion, Enums.LinhaProdutos linha = Enums.LinhaProdutos.lpProfissional, string instancia = "DEFAULT")
@@ -70,7 +70,9 @@ namespace PRINENO.CertificateExchange.V10.Helpers
             if(erpVersion == 900)
                 return Path.Combine(Environment.GetFolderPath(Environment.Is64BitOperatingSystem ? Environment.SpecialFolder.CommonProgramFilesX86 : Environment.SpecialFolder.CommonProgramFiles), "PRIMAVERA", "SG900");
             else
-                return PrimaveraInstanceKey(erpVersion, linha, instancia).OpenSubKey("ADM").GetValue("PERCURSOAPL").ToString();
+                using (RegistryKey instanceKey = PrimaveraInstanceKey(erpVersion, linha, instancia))
+                using (RegistryKey admKey = instanceKey.OpenSubKey("ADM"))
+                    return admKey.GetValue("PERCURSOAPL").ToString();
         }
 
         /// <summary>
@@ -153,39 +155,39 @@ namespace PRINENO.CertificateExchange.V10.Helpers
         {
             try
             {
-                RegistryKey r = PrimaveraKey(erpVersion, linha);
-
-                if (r == null)
-                    return null;
-
-                RegistryKey v = r.OpenSubKey(@"Default\ADM");
-
-                if (v != null)
+                using (RegistryKey r = PrimaveraKey(erpVersion, linha))
                 {
-                    int opAmbiente = 0;
-                    try
-                    {
-                        // A missing value converts to 0, and a bad format is swallowed, so both
-                        // count as 0.
-                        opAmbiente = Convert.ToInt32(v.GetValue("TipoAmbiente"));
-                    }
-                    catch
-                    {
-                    }
-                    // lpPublic needs TipoAmbiente of at least 1. Every other line needs at most 1.
-                    if (linha == Enums.LinhaProdutos.lpPublic)
-                    {
-                        if (opAmbiente < 1)
-                            return null;
-                    }
-                    else
-                    {
-                        if(opAmbiente > 1)
-                            return null; 
-                    }
-                }
+                    if (r == null)
+                        return null;
 
-                return r.GetSubKeyNames();
+                    using (RegistryKey v = r.OpenSubKey(@"Default\ADM"))
+                        if (v != null)
+                        {
+                            int opAmbiente = 0;
+                            try
+                            {
+                                // A missing value converts to 0, and a bad format is swallowed, so both
+                                // count as 0.
+                                opAmbiente = Convert.ToInt32(v.GetValue("TipoAmbiente"));
+                            }
+                            catch
+                            {
+                            }
+                            // lpPublic needs TipoAmbiente of at least 1. Every other line needs at most 1.
+                            if (linha == Enums.LinhaProdutos.lpPublic)
+                            {
+                                if (opAmbiente < 1)
+                                    return null;
+                            }
+                            else
+                            {
+                                if(opAmbiente > 1)
+                                    return null; 
+                            }
+                        }
+
+                    return r.GetSubKeyNames();
+                }
             }
             catch
             {
@@ -203,7 +205,7 @@ namespace PRINENO.CertificateExchange.V10.Helpers
             var installPath = GetPath(linha);
             if (string.IsNullOrWhiteSpace(installPath))
                 return null;
-            AppDomain.CurrentDomain.AssemblyResolve += (sender, args) =>
+            ResolveEventHandler resolve = (sender, args) =>
             {
                 AssemblyName asmName = new AssemblyName(args.Name);
                 // Only Name.dll directly in the install folder is tried. Null lets resolution fail
@@ -217,7 +219,15 @@ namespace PRINENO.CertificateExchange.V10.Helpers
                 Trace.TraceWarning($"Could not find assembly {asmName}.");
                 return null;
             };
-            return PrimaveraInstancesV1010Internal(linha);
+            AppDomain.CurrentDomain.AssemblyResolve += resolve;
+            try
+            {
+                return PrimaveraInstancesV1010Internal(linha);
+            }
+            finally
+            {
+                AppDomain.CurrentDomain.AssemblyResolve -= resolve;
+            }
         }
 
         /// <summary>
