@@ -155,20 +155,20 @@ namespace PRINENO.CertificateExchange.V10.Helpers
         {
             try
             {
-                using (RegistryKey r = PrimaveraKey(erpVersion, linha))
+                using (RegistryKey productKey = PrimaveraKey(erpVersion, linha))
                 {
-                    if (r == null)
+                    if (productKey == null)
                         return null;
 
-                    using (RegistryKey v = r.OpenSubKey(@"Default\ADM"))
-                        if (v != null)
+                    using (RegistryKey admKey = productKey.OpenSubKey(@"Default\ADM"))
+                        if (admKey != null)
                         {
                             int opAmbiente = 0;
                             try
                             {
                                 // A missing value converts to 0, and a bad format is swallowed, so both
                                 // count as 0.
-                                opAmbiente = Convert.ToInt32(v.GetValue("TipoAmbiente"));
+                                opAmbiente = Convert.ToInt32(admKey.GetValue("TipoAmbiente"));
                             }
                             catch
                             {
@@ -186,7 +186,7 @@ namespace PRINENO.CertificateExchange.V10.Helpers
                             }
                         }
 
-                    return r.GetSubKeyNames();
+                    return productKey.GetSubKeyNames();
                 }
             }
             catch
